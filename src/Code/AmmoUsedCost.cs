@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AmmoUsedCost : MonoBehaviour
+{
+    public int AmmoUsedPrice;
+}
