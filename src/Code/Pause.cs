@@ -160,7 +160,7 @@ public class Pause : MonoBehaviour
         }
         else if (Application.loadedLevelName == "gunshipbattlescene3")
         {
-            Application.LoadLevel("gunshipbattlescene3");
+            Application.LoadLevel("gunshipbattlescene4");
         }
     }
     public void GameOver()

@@ -62,10 +62,6 @@ public class MainMenuController : MonoBehaviour {
 
 	void Awake(){
 
-		PlayerPrefs.SetInt ("cash",700000);
-		PlayerPrefs.SetInt("Unlockedmissions",4);
-		PlayerPrefs.DeleteAll();
-
 		if (PlayerPrefs.GetInt ("manualcalib") == 0) {
 			calliberationButton.image.sprite = S_on;
 		} else {
@@ -87,8 +83,6 @@ public class MainMenuController : MonoBehaviour {
 			nextButton.SetActive(true);
 
 		}
-		
-		PlayerPrefs.DeleteAll();
 
 	
 	}

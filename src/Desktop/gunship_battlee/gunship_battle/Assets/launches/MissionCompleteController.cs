@@ -36,11 +36,11 @@ public class MissionCompleteController : MonoBehaviour {
 			gameObject.GetComponent<Pause>().Missioncomplete();
 			GameObject.FindGameObjectWithTag("Player").GetComponent<RadarSystem>().enabled = false;
 
-			if(Application.loadedLevelName == "GamePlay1" && PlayerPrefs.GetInt("Unlockedmissions") < 2){
+			if(Application.loadedLevelName == "gunshipbattlescene1" && PlayerPrefs.GetInt("Unlockedmissions") < 2){
 				PlayerPrefs.SetInt("Unlockedmissions",2);
-			}else if(Application.loadedLevelName == "scene2" && PlayerPrefs.GetInt("Unlockedmissions") < 3){
+			}else if(Application.loadedLevelName == "gunshipbattlescene2" && PlayerPrefs.GetInt("Unlockedmissions") < 3){
 				PlayerPrefs.SetInt("Unlockedmissions",3);
-			}else if(Application.loadedLevelName == "scene3" && PlayerPrefs.GetInt("Unlockedmissions") < 4){
+			}else if(Application.loadedLevelName == "gunshipbattlescene3" && PlayerPrefs.GetInt("Unlockedmissions") < 4){
 				PlayerPrefs.SetInt("Unlockedmissions",4);
 			}
 
