@@ -49,7 +49,7 @@ public static class Host
         }
         else if (command == "destroy")
         {
-            var target = GameObject.Find(arg ?? "");
+            var target = GameObject.Find(arg);
             if (!target)
             {
                 Console.WriteLine("no object: " + arg);

@@ -60,6 +60,7 @@ namespace UnityEngine.SceneManagement
             return pending.Value.operation;
         }
 
+        // Objects the host destroyed between frames go first; those destroyed during the frame go at its end.
         public static void Frame(float seconds)
         {
             Sweep();
