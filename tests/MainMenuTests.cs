@@ -84,6 +84,7 @@ public class MainMenuTests : Play
         var settings = Do("settings");
         Assert.Contains("  soundButton <S_off>\n  calliberationButton <S_off>\n", settings);
         Assert.False(GameObject.Find("FighterAI").audio.isPlaying);
+        Assert.Equal(0, AudioListener.volume);
         Assert.Contains("calliberationButton <S_on>", Do("Calliberation"));
         Assert.Equal(0, Saved("manualcalib"));
         Assert.Contains("calliberationButton <S_off>", Do("Calliberation"));

@@ -22,9 +22,11 @@ public class MissionSelectTests : Play
         Assert.Contains("missionDesText \"Destroy enemy oil tanks", Do("MissionDes gunshipbattlescene2"));
         var progress = GameObject.Find("Loadingtext").GetComponent<Text>();
         var bar = GameObject.Find("LoadingBar").transform;
+        bar.localScale = new Vector3(1, 1, 2);
         Assert.StartsWith("== gunshipbattlescene2 ==\nGameController\nTopBar\n  Targetcounter \"3/3\"", Do("LoadLevel"));
         Assert.Equal("0%", progress.text);
         Assert.Equal(0, bar.localScale.x);
+        Assert.Equal(2, bar.localScale.z);
         Assert.Equal(1, Saved("HideBanner"));
     }
 

@@ -54,6 +54,7 @@ public class MissionTests : Play
         Assert.Contains("TotalCashText \"" + (1000 + reward) + " $\"", done);
         Assert.Equal(1000 + reward, Saved("cash"));
         Assert.False(GameObject.Find("Player").GetComponent<RadarSystem>().enabled);
+        Assert.DoesNotContain("GameOverDialog", Do("GameOver"));
         Do("Menu");
         Assert.EndsWith("LoadingBar <bar>\nLock3\nLock4\n", Do("play"));
     }
@@ -70,14 +71,18 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void GameOverOpensItsDialogWithATip()
+    public void GameOverOpensItsDialogWithATipAndTheMissionCanNoLongerBeCompleted()
     {
-        Start("gunshipbattlescene4");
+        Start("gunshipbattlescene1", ("cash", 1000));
         var over = Do("GameOver");
         Assert.Contains("\nGameOverDialog\n  gameOverTip \"", over);
         Assert.DoesNotContain("gameOverTip \"\"", over);
         Assert.DoesNotContain("TopBar", over);
         Assert.DoesNotContain("PauseMenu", Do("escape"));
+        foreach (var target in new[] { "Target 1", "Target 2", "Target 3" }) Do("destroy " + target);
+        Assert.DoesNotContain("MissionCompdialog", Do("wait 0.1"));
+        Assert.Equal(1000, Saved("cash"));
+        Assert.Equal(-1, Saved("Unlockedmissions"));
     }
 
     [Fact]

@@ -24,13 +24,13 @@ public class StoreTests : Play
     [Fact]
     public void BuyingTakesThePriceAndSavesTheHelicopterWhichThenEntersTheMissions()
     {
-        Start("storeScene2", ("cash", 250000));
+        Start("storeScene2", ("cash", 220000));
         Do("ChangeHeli Tiger");
         var bought = Do("enter");
-        Assert.Contains("text \"You got a new helicopter\"\nDollarText \"30000\"", bought);
+        Assert.Contains("text \"You got a new helicopter\"\nDollarText \"0\"", bought);
         Assert.Contains("purchse <play>\nUpgrade <upgrade>\n", bought);
         Assert.Equal(1, Saved("tigerstat"));
-        Assert.Equal(30000, Saved("cash"));
+        Assert.Equal(0, Saved("cash"));
         Assert.Contains("== Missions ==", Do("enter"));
         Assert.Equal(2, Saved("HeliNum"));
     }
@@ -59,17 +59,17 @@ public class StoreTests : Play
         Assert.DoesNotContain("RateUs", Do("DissmisRate"));
         Do("back");
         Assert.DoesNotContain("RateUs", Do("Store"));
-        Assert.Contains("open: https://play.google.com/store/apps/details?id=com.bravilix.gunship.heli.warfare\n", Do("rate"));
+        Assert.Contains("open: https://play.google.com/store/apps/details?id=com.example.gunship\n", Do("rate"));
         Assert.Equal(1, Saved("Rated"));
     }
 
     [Fact]
     public void BasicStoreSellsTheTigerAndTheCobraOnly()
     {
-        Assert.Contains("DollarText \"300001 $\"\nPrice \"Price: 400000$\"", Start("storeScene", ("cash", 300001)));
+        Assert.Contains("DollarText \"300000 $\"\nPrice \"Price: 400000$\"", Start("storeScene", ("cash", 300000)));
         Assert.Contains("text \"You already have this helicopter\"", Do("BuyHeli"));
         Assert.Contains("Price \"Price: 300000$\"", Do("ChangeHeli Cobra"));
-        Assert.Contains("text \"You get a new helicopter\"\nDollarText \"1 $\"", Do("BuyHeli"));
+        Assert.Contains("text \"You get a new helicopter\"\nDollarText \"0 $\"", Do("BuyHeli"));
         Assert.Equal(1, Saved("Cobrastat"));
         Assert.Contains("Price \"Price: 220000$\"", Do("ChangeHeli Tiger"));
         Assert.Contains("text \"You dont have enough money\"", Do("BuyHeli"));

@@ -36,12 +36,12 @@ public class UpgradeTests : Play
     [Fact]
     public void FullyUpgradedAndTooLittleCashGiveMessagesThatClearAfterThreeSeconds()
     {
-        var shown = Start("upgradescene", ("cash", 6000), ("Appachespeedupgrade", 3), ("Appachehealthupgrade", 1));
+        var shown = Start("upgradescene", ("cash", 4000), ("Appachespeedupgrade", 3), ("Appachehealthupgrade", 1));
         Assert.Contains("Speed <threepoint>\nhealth <onepoint>\nMissilecapacity <blank>\nspeeddollarText \"n/a\"\nhealthdollarText \"7000$\"", shown);
         Assert.Contains("Info \"Fully Upgraded\"", Do("speedUgrade"));
         Assert.Contains("Info \"\"", Do("wait 3"));
         Assert.Contains("Info \"You don't have enough cash\"", Do("healthUpgrade"));
-        Assert.Equal(6000, Saved("cash"));
+        Assert.Equal(4000, Saved("cash"));
         Assert.Equal(1, Saved("Appachehealthupgrade"));
     }
 

@@ -165,7 +165,7 @@ public class Pause : MonoBehaviour
     }
     public void GameOver()
     {
-        if (!Gameover)
+        if (!Gameover && !MissionComplete)
         {
             TopBar.SetActive(false);
             GameOverDialog.SetActive(true);

@@ -62,7 +62,7 @@ public class StoreController : MonoBehaviour
                 text.text = "You already have this helicopter";
                 Invoke("DisableText", 3.0f);
             }
-            else if (PlayerPrefs.GetInt("cash", 0) > 220000)
+            else if (PlayerPrefs.GetInt("cash", 0) >= 220000)
             {
                 text.text = "You get a new helicopter";
                 PlayerPrefs.SetInt("tigerstat", 1);
@@ -83,7 +83,7 @@ public class StoreController : MonoBehaviour
                 text.text = "You already have this helicopter";
                 Invoke("DisableText", 3.0f);
             }
-            else if (PlayerPrefs.GetInt("cash", 0) > 300000)
+            else if (PlayerPrefs.GetInt("cash", 0) >= 300000)
             {
                 text.text = "You get a new helicopter";
                 PlayerPrefs.SetInt("Cobrastat", 1);

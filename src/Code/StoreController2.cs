@@ -225,7 +225,7 @@ public class StoreController2 : MonoBehaviour
                 text.text = "You already have this helicopter";
                 Invoke("DisableText", 3.0f);
             }
-            else if (PlayerPrefs.GetInt("cash", 0) > 220000)
+            else if (PlayerPrefs.GetInt("cash", 0) >= 220000)
             {
                 text.text = "You got a new helicopter";
                 PlayerPrefs.SetInt("tigerstat", 1);
@@ -248,7 +248,7 @@ public class StoreController2 : MonoBehaviour
                 text.text = "You already have this helicopter";
                 Invoke("DisableText", 3.0f);
             }
-            else if (PlayerPrefs.GetInt("cash", 0) > 300000)
+            else if (PlayerPrefs.GetInt("cash", 0) >= 300000)
             {
                 text.text = "You got a new helicopter";
                 PlayerPrefs.SetInt("Cobrastat", 1);
@@ -271,7 +271,7 @@ public class StoreController2 : MonoBehaviour
                 text.text = "You already have this helicopter";
                 Invoke("DisableText", 3.0f);
             }
-            else if (PlayerPrefs.GetInt("cash", 0) > 400000)
+            else if (PlayerPrefs.GetInt("cash", 0) >= 400000)
             {
                 text.text = "You got a new helicopter";
                 PlayerPrefs.SetInt("Havocstat", 1);
@@ -294,7 +294,7 @@ public class StoreController2 : MonoBehaviour
                 text.text = "You already have this helicopter";
                 Invoke("DisableText", 3.0f);
             }
-            else if (PlayerPrefs.GetInt("cash", 0) > 400000)
+            else if (PlayerPrefs.GetInt("cash", 0) >= 400000)
             {
                 text.text = "You got a new helicopter";
                 PlayerPrefs.SetInt("Mi17stat", 1);
@@ -380,7 +380,7 @@ public class StoreController2 : MonoBehaviour
     }
     public void rate()
     {
-        Application.OpenURL("https://play.google.com/store/apps/details?id=com.bravilix.gunship.heli.warfare");
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.gunship");
         PlayerPrefs.SetInt("Rated", 1);
         DissmisRate();
     }

@@ -441,7 +441,7 @@ public class upgradecontroller : MonoBehaviour {
            AudioSource.PlayClipAtPoint(click, new Vector3(0, 0, 0));
 
        }
-        if(CurrentHeli.name=="Gunship" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        if(CurrentHeli.name=="Gunship")
         {
             if (PlayerPrefs.GetInt("Appachespeedupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000 )
             {
@@ -483,7 +483,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "Tiger" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "Tiger")
         {
             if (PlayerPrefs.GetInt("Tigerspeedupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -524,7 +524,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "Cobra" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "Cobra")
         {
             if (PlayerPrefs.GetInt("Cobraspeedupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -565,7 +565,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "havoc" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "havoc")
         {
             if (PlayerPrefs.GetInt("Havocspeedupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -606,7 +606,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "mi17showcase" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "mi17showcase")
         {
             if (PlayerPrefs.GetInt("Mi17speedupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -661,7 +661,7 @@ public class upgradecontroller : MonoBehaviour {
            AudioSource.PlayClipAtPoint(click, new Vector3(0, 0, 0));
 
        }
-       if (CurrentHeli.name == "Gunship" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+       if (CurrentHeli.name == "Gunship")
        {
 
            if (PlayerPrefs.GetInt("Appachehealthupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
@@ -700,7 +700,7 @@ public class upgradecontroller : MonoBehaviour {
 
            }
        }
-        else if (CurrentHeli.name == "Tiger" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "Tiger")
        {
            if (PlayerPrefs.GetInt("Tigerhealthupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
            {
@@ -738,7 +738,7 @@ public class upgradecontroller : MonoBehaviour {
 
            }
         }
-        else if (CurrentHeli.name == "Cobra" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "Cobra")
        {
            if (PlayerPrefs.GetInt("Cobrahealthupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
            {
@@ -776,7 +776,7 @@ public class upgradecontroller : MonoBehaviour {
                print("here"+PlayerPrefs.GetInt("CobraHP"));
            }
         }
-        else if (CurrentHeli.name == "havoc" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "havoc")
        {
            if (PlayerPrefs.GetInt("Havochealthupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
            {
@@ -814,7 +814,7 @@ public class upgradecontroller : MonoBehaviour {
                print("here" + PlayerPrefs.GetInt("CobraHP"));
            }
         }
-        else if (CurrentHeli.name == "mi17showcase" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "mi17showcase")
         {
             if (PlayerPrefs.GetInt("Mi17healthupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -867,7 +867,7 @@ public class upgradecontroller : MonoBehaviour {
             AudioSource.PlayClipAtPoint(click, new Vector3(0, 0, 0));
 
         }
-        if (CurrentHeli.name == "Gunship" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        if (CurrentHeli.name == "Gunship")
         {
             if (PlayerPrefs.GetInt("Appachemisileupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -905,7 +905,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "Tiger" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "Tiger")
         {
             if (PlayerPrefs.GetInt("Tigermisileupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -943,7 +943,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "Cobra" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "Cobra")
         {
             if (PlayerPrefs.GetInt("Cobramisileupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -981,7 +981,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "havoc" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "havoc")
         {
             if (PlayerPrefs.GetInt("Havocmisileupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {
@@ -1019,7 +1019,7 @@ public class upgradecontroller : MonoBehaviour {
 
             }
         }
-        else if (CurrentHeli.name == "mi17showcase" && PlayerPrefs.GetInt("cash", 0) >= 5000)
+        else if (CurrentHeli.name == "mi17showcase")
         {
             if (PlayerPrefs.GetInt("Mi17misileupgrade", 0) == 0 && PlayerPrefs.GetInt("cash", 0) >= 5000)
             {

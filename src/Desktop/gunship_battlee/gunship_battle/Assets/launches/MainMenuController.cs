@@ -72,6 +72,7 @@ public class MainMenuController : MonoBehaviour {
 			soundButton.image.sprite = S_on;
 		}else if(PlayerPrefs.GetInt ("sound",1) == 0){
 			soundButton.image.sprite = S_off;
+			AudioListener.volume = 0;
 			GameObject.Find("FighterAI").audio.Stop();
 			if(GameObject.Find("Mi24"))
 			GameObject.Find("Mi24").audio.Stop();

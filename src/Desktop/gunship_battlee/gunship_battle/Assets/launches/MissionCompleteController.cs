@@ -32,7 +32,7 @@ public class MissionCompleteController : MonoBehaviour {
 
 		Targetcounter.text = CurrentEnemies + "/"+ TotalEnemies;
 	
-		if(CurrentEnemies == 0 && chk == false){
+		if(CurrentEnemies == 0 && chk == false && Pause.Gameover == false){
 			gameObject.GetComponent<Pause>().Missioncomplete();
 			GameObject.FindGameObjectWithTag("Player").GetComponent<RadarSystem>().enabled = false;
 

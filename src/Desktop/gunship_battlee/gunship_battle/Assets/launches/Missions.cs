@@ -101,7 +101,7 @@ public class Missions : MonoBehaviour {
 			double prog = asyncvar.progress * 100;
 				prog = (int)prog;
 						Loadingtext.text = prog + "%";
-					LoadingBar.rectTransform.localScale = new Vector3((float)prog / 100,LoadingBar.rectTransform.localScale.y,LoadingBar.rectTransform.localScale.y);
+					LoadingBar.rectTransform.localScale = new Vector3((float)prog / 100,LoadingBar.rectTransform.localScale.y,LoadingBar.rectTransform.localScale.z);
 				}
 
 
