@@ -23,7 +23,7 @@ public class patrolBehaviour : MonoBehaviour {
 		if (currentDest != null) {
 			if (Vector3.Distance (transform.position, currentDest.position) < stopingDistance && getInDestSelection == true) {
 				getInDestSelection = false;
-				Invoke ("SelectFirstDest", (float)Random.Range (1, 2));				
+				Invoke ("SelectFirstDest", Random.Range (1, 2));				
 				navAgent.Stop (true);
 			} else if (Vector3.Distance (transform.position, currentDest.position) > stopingDistance) {
 				
