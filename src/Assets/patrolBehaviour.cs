@@ -9,7 +9,7 @@ public class patrolBehaviour : MonoBehaviour {
 	public int stopingDistance;
 
 	void Awake () {
-		Invoke ("SelectFirstDest", 0f);
+		Invoke ("SelectRandomDest", 0f);
 	}
 
 
@@ -23,7 +23,7 @@ public class patrolBehaviour : MonoBehaviour {
 		if (currentDest != null) {
 			if (Vector3.Distance (transform.position, currentDest.position) < stopingDistance && getInDestSelection == true) {
 				getInDestSelection = false;
-				Invoke ("SelectFirstDest", Random.Range (1, 2));				
+				Invoke ("SelectRandomDest", Random.Range (1, 2));				
 				navAgent.Stop (true);
 			} else if (Vector3.Distance (transform.position, currentDest.position) > stopingDistance) {
 				
@@ -33,7 +33,7 @@ public class patrolBehaviour : MonoBehaviour {
 		}
 
 	}
-	void SelectFirstDest () {
+	void SelectRandomDest () {
 		currentDest = AllDestinations [Random.Range (0, AllDestinations.Length)];
 		getInDestSelection = true;
 	}
