@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class Pause : MonoBehaviour
 {
-    public static bool p;
+    public static bool paused;
     public static bool Gameover;
     public static bool MissionComplete;
     public GameObject TopBar, PauseMenu, GameOverDialog, MissionCompdialog;
@@ -41,7 +41,7 @@ public class Pause : MonoBehaviour
         levelClearAD = true;
         gamePausedAD = true;
         gameOverAD = true;
-        p = false;
+        paused = false;
         Gameover = false;
         MissionComplete = false;
     }
@@ -51,11 +51,11 @@ public class Pause : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (p)
+            if (paused)
             {
                 unpause();
             }
-            else if (!p)
+            else if (!paused)
             {
                 pause();
                 if (gamePausedAD)
@@ -90,7 +90,7 @@ public class Pause : MonoBehaviour
         if (!Gameover && !MissionComplete)
         {
             Time.timeScale = 0;
-            p = true;
+            paused = true;
             GameObject.FindGameObjectWithTag("Player").GetComponent<RadarSystem>().enabled = false;
             AudioListener.pause = true;
 
@@ -109,7 +109,7 @@ public class Pause : MonoBehaviour
             Time.timeScale = 1;
             GameObject.FindGameObjectWithTag("Player").GetComponent<RadarSystem>().enabled = true;
             AudioListener.pause = false;
-            p = false;
+            paused = false;
             PauseMenu.SetActive(false);
             TopBar.SetActive(true);
         }
@@ -179,7 +179,7 @@ public class Pause : MonoBehaviour
                 gameOverAD = false;
             }
             gameOverTip.text = Tips[Random.Range(0, Tips.Length)];
-            p = true;
+            paused = true;
         }
 
     }
@@ -217,6 +217,6 @@ public class Pause : MonoBehaviour
         TotalCashText.text = TotalCash.ToString() + " $";
 
 
-        p = true;
+        paused = true;
     }
 }
